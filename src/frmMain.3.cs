@@ -942,6 +942,39 @@ namespace TalneRio
            sendcode(buf_sendtlb);
        }
 
+       private void send_once()//下载一个字库文件
+       {
+           // Both buttons stay disabled while the file is streaming, so a second download cannot
+           // interleave with this one.
+           textlibary_send.Enabled = false;
+           textlibary_multisend.Enabled = false;
+
+           textlibary_num_send(lib_num);
+           Thread.Sleep(50);
+
+           FileStream fileSend = File.OpenRead(textlibary_path.Text);
+           toolStrip_ProgressBar.Minimum = 0;
+           toolStrip_ProgressBar.Maximum = (int)fileSend.Length;
+           // The file goes out in blocks of 1 KiB; the last block holds what is left.
+           byte[] buf_file = new byte[1024];
+           int n;
+           while ((n = fileSend.Read(buf_file, 0, 1024)) > 0)
+           {
+               byte[] buf_block = new byte[n];
+               Array.Copy(buf_file, buf_block, n);
+               sendarray(buf_block);
+               offset += n;
+               toolStrip_ProgressBar.Value = offset;
+           }
+           fileSend.Close();
+
+           MessageBox.Show("字库" + lib_num + "发送完毕", "恭喜");
+           offset = 0;
+           toolStrip_ProgressBar.Value = 0;
+           textlibary_send.Enabled = true;
+           textlibary_multisend.Enabled = true;
+       }
+
        private void textlibary_addlist_Click(object sender, EventArgs e)
        {
            if (textlibary_path.Text != "")
