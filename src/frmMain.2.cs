@@ -268,7 +268,7 @@ namespace TalneRio
                     {
                         shape_point_x.Text = tx1.ToString();
                         shape_point_y.Text = ty1.ToString();
-                        print_point_single(e.X, e.Y);
+                        print_point_single(tx1, ty1);
                     }
                 }
                 else if (radio_shape_line.Checked == true)
