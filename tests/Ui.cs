@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.IO.Ports;
@@ -17,6 +19,14 @@ namespace TalneRio.Tests
     static class Ui
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        // frmMain as Program makes it, shown as Application.Run shows it.
+        public static frmMain Open()
+        {
+            frmMain form = new frmMain();
+            form.Show();
+            return form;
+        }
 
         public static T Get<T>(frmMain form, string name)
         {
@@ -69,29 +79,36 @@ namespace TalneRio.Tests
             Get<RadioButton>(form, "port_switch_open").Checked = true;
         }
 
-        // Runs act, waits for the message box that it or its thread shows, closes it and returns
-        // its text (null when none came).
-        public static string Answer(Action act, int seconds = 60)
+        // Runs act, waits for the message boxes that it or its threads show, closes each and returns
+        // their texts joined by "|" (null when none came in time).
+        public static string Answer(Action act, int count = 1, int seconds = 60)
         {
-            string text = null;
+            List<string> texts = new List<string>();
+            List<Form> seen = new List<Form>();
             Thread watcher = new Thread(() =>
             {
-                for (int i = 0; i < seconds * 20 && text == null; i++)
+                for (int i = 0; i < seconds * 20 && texts.Count < count; i++)
                 {
                     Thread.Sleep(50);
-                    foreach (Form box in Application.OpenForms)
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (box.GetType().Name != "MessageBoxForm" || !box.IsHandleCreated) continue;
-                        text = (string)box.GetType().GetField("msgbox_text", Members).GetValue(box);
+                        if (box.GetType().Name != "MessageBoxForm" || !box.IsHandleCreated || seen.Contains(box)) continue;
+                        seen.Add(box);
+                        texts.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));
                         box.BeginInvoke(new Action(box.Close));
-                        break;
                     }
                 }
             });
             watcher.Start();
             act();
             watcher.Join();
-            return text;
+            return texts.Count == 0 ? null : string.Join("|", texts);
+        }
+
+        // Waits up to ten seconds for what a worker thread does last.
+        public static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(50);
         }
 
         // Mono never raises DataReceived: wait for the stand-in's whole answer, then call the
@@ -105,17 +122,30 @@ namespace TalneRio.Tests
             typeof(frmMain).GetMethod("serial_main_DataReceived", Members).Invoke(form, new object[] { port, null });
         }
 
-        // Waits until the stand-in's log holds text.
-        public static string Log(string text)
+        // How often the stand-in's log holds text, once it holds it at least atLeast times (or
+        // ten seconds have passed).
+        public static int Logged(string text, int atLeast = 1)
         {
-            string log = "";
-            for (int i = 0; i < 200 && !log.Contains(text); i++)
+            int found = 0;
+            for (int i = 0; i < 200; i++)
             {
-                Thread.Sleep(50);
                 using (StreamReader reader = new StreamReader(new FileStream("terminal.log", FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                    log = reader.ReadToEnd();
+                    found = reader.ReadToEnd().Split(new[] { text }, StringSplitOptions.None).Length - 1;
+                if (found >= atLeast) break;
+                Thread.Sleep(50);
             }
-            return log;
+            return found;
+        }
+
+        // A picture file of one colour.
+        public static string Picture(string name, Color color, int width = 100, int height = 50)
+        {
+            using (Bitmap picture = new Bitmap(width, height))
+            {
+                using (Graphics g = Graphics.FromImage(picture)) g.Clear(color);
+                picture.Save(name);
+            }
+            return Path.GetFullPath(name);
         }
     }
 }
