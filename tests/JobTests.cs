@@ -413,15 +413,19 @@ namespace TalneRio.Tests
                 Ui.OpenPort(f);
                 Ui.Get<NumericUpDown>(f, "numericUpDown1").Value = 3;
                 Ui.Set(f, "textlibary_path", Path.GetFullPath("font.bin"));
+                int before = Ui.Logged("font library 3: 5000 bytes", 0);
+                Assert.Equal("字库下载时间可能较长，请耐心等待。|字库3发送完毕", Ui.Answer(() => Ui.Click(f, "textlibary_send"), 2));
+                Assert.Equal("AA F2 F2 F2 5A A5 03 CC 33 C3 3C", Ui.Frame(f));
+                Assert.Equal(before + 1, Ui.Logged("font library 3: 5000 bytes", before + 1));
+                Ui.Until(() => Ui.Get<Button>(f, "textlibary_send").Enabled);
+                Assert.Equal(0, Ui.Get<ToolStripProgressBar>(f, "toolStrip_ProgressBar").Value);
+                // The list: the number advances past the file, and the entry goes to library 3 again.
                 Ui.Click(f, "textlibary_addlist");
                 Assert.Equal(4, Ui.Get<NumericUpDown>(f, "numericUpDown1").Value);
                 Assert.Equal("字库下载时间可能较长，请耐心等待。|字库3发送完毕", Ui.Answer(() => Ui.Click(f, "textlibary_multisend"), 2));
-                Assert.Equal("AA F2 F2 F2 5A A5 03 CC 33 C3 3C", Ui.Frame(f));
-                Assert.True(Ui.Logged("font library 3: 5000 bytes") > 0);
+                Assert.Equal(before + 2, Ui.Logged("font library 3: 5000 bytes", before + 2));
                 Ui.Receive(f);
                 Assert.StartsWith("** font library 3: 5000 bytes", Ui.Get<Label>(f, "textlibary_note").Text);
-                Ui.Until(() => Ui.Get<Button>(f, "textlibary_send").Enabled);
-                Assert.Equal(0, Ui.Get<ToolStripProgressBar>(f, "toolStrip_ProgressBar").Value);
             }
         }
 
