@@ -1133,11 +1133,7 @@ namespace TalneRio
         private void pic_send_Click(object sender, EventArgs e)
         {
             
-            // A separate thread keeps the form responsive while a picture is sent. IsBackground
-            // lets the process exit without waiting for it.
-            Thread t1 = new Thread(new ThreadStart(picsend));
-            t1.IsBackground = true;//设置为后台线程，点X直接退出
-            t1.Start();
+            picsend();
         }
 
 

@@ -44,7 +44,6 @@ namespace TalneRio
             {
                 for (n = 0; n < bmpSave.Width; n++)//Width
                 {
-                    toolStrip_ProgressBar.Value = j;      
                     if (j <= (n + m * bmpSave.Width) / 120)//n+m*Width
                     {
                         if ((n + m * bmpSave.Width) % 120  == 0 || (n == 0 && m == 0))
@@ -85,6 +84,7 @@ namespace TalneRio
                             // packet starts where this one ended.
                             a = a + 120;
                             j++;
+                            toolStrip_ProgressBar.Value = j;
                         }
                     }
                     else//发送最后的不足整包的数据
@@ -565,7 +565,7 @@ namespace TalneRio
            }
        }
 
-       private void pic_list_send_Click(object sender, EventArgs e)//列表发图片的线程设计和响应
+       private void pic_list_send_Click(object sender, EventArgs e)//列表发图片的响应
        {
            string fpath,fnum;
            for (int i=0;i<listView1.Items.Count;i++)
@@ -573,15 +573,9 @@ namespace TalneRio
                fnum = listView1.Items[i].SubItems[0].Text;
                fpath = listView1.Items[i].SubItems[1].Text;
                // This loads the list item's file into the bitmap that picsend reads, so it must
-               // run before the thread starts.
+               // run before picsend.
                picture_show(fpath); //转换图片格式准备发送
-               Thread thrsend = new Thread(new ThreadStart(picsend));//发送图片数据
-               thrsend.IsBackground = true;			//设置为后台线程
-               thrsend.Start();
-               // Join keeps the list strictly sequential. The save command for a slot goes out
-               // only after every pixel packet of that picture has been sent, and the next picture
-               // is loaded only after that.
-               thrsend.Join();
+               picsend();//发送图片数据
                pic_onsave(fnum);
            }
        }
@@ -909,18 +903,16 @@ namespace TalneRio
            if (open_textlibary.FileName != "")
                textlibary_path.Text = open_textlibary.FileName;
        }
-       private void textlibary_send_Click(object sender, EventArgs e)//字库下载的线程设计和响应
+       private void textlibary_send_Click(object sender, EventArgs e)//字库下载的响应
        {
-           // The library number is taken before the worker thread starts.
+           // The library number is taken before send_once runs.
            lib_num = (byte)numericUpDown1.Value;
 
            // With no file chosen, nothing is sent.
            if (textlibary_path.Text == "") return;
 
            MessageBox.Show("字库下载时间可能较长，请耐心等待。", "提示");
-           Thread thr_sendtextlibary = new Thread(new ThreadStart(send_once));
-           thr_sendtextlibary.IsBackground = true;			//设置为后台线程
-           thr_sendtextlibary.Start();
+           send_once();
       }
 
        public void textlibary_num_send(byte n)
@@ -1021,13 +1013,7 @@ namespace TalneRio
                this.numericUpDown1.Value = int.Parse(listView2.Items[i].SubItems[0].Text);
                this.textlibary_path.Text = listView2.Items[i].SubItems[1].Text;
                lib_num = (byte)numericUpDown1.Value;
-               Thread thr_sendtextlibary = new Thread(new ThreadStart(send_once));
-               thr_sendtextlibary.IsBackground = true;			//设置为后台线程
-               thr_sendtextlibary.Start();
-               // Join keeps downloads one at a time in list order. Without it, the next iteration
-               // would overwrite the path and lib_num while the previous download is still
-               // running.
-               thr_sendtextlibary.Join();
+               send_once();
                Console.WriteLine((int)lib_num);
            }
        }

@@ -286,7 +286,7 @@ namespace TalneRio.Tests
                 Assert.Equal(packets + 1088, Ui.Logged("249 bytes: AA 72", packets + 1088));
                 Assert.Equal(first + 1, Ui.Logged("249 bytes: AA 72 00 00 00 F8 00 F8 00", first + 1));
                 Assert.Equal(1, Ui.Logged("249 bytes: AA 72 01 FD 88 F8 00"));
-                Ui.Until(() => Ui.Get<Button>(f, "pic_send").Enabled);
+                Assert.True(Ui.Get<Button>(f, "pic_send").Enabled);
                 Assert.Equal(0, Ui.Get<ToolStripProgressBar>(f, "toolStrip_ProgressBar").Value);
             }
         }
@@ -417,7 +417,7 @@ namespace TalneRio.Tests
                 Assert.Equal("字库下载时间可能较长，请耐心等待。|字库3发送完毕", Ui.Answer(() => Ui.Click(f, "textlibary_send"), 2));
                 Assert.Equal("AA F2 F2 F2 5A A5 03 CC 33 C3 3C", Ui.Frame(f));
                 Assert.Equal(before + 1, Ui.Logged("font library 3: 5000 bytes", before + 1));
-                Ui.Until(() => Ui.Get<Button>(f, "textlibary_send").Enabled);
+                Assert.True(Ui.Get<Button>(f, "textlibary_send").Enabled);
                 Assert.Equal(0, Ui.Get<ToolStripProgressBar>(f, "toolStrip_ProgressBar").Value);
                 // The list: the number advances past the file, and the entry goes to library 3 again.
                 Ui.Click(f, "textlibary_addlist");

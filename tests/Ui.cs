@@ -79,7 +79,7 @@ namespace TalneRio.Tests
             Get<RadioButton>(form, "port_switch_open").Checked = true;
         }
 
-        // Runs act, waits for the message boxes that it or its threads show, closes each and returns
+        // Runs act, waits for the message boxes that it shows, closes each and returns
         // their texts joined by "|" (null when none came in time).
         public static string Answer(Action act, int count = 1, int seconds = 60)
         {
@@ -103,12 +103,6 @@ namespace TalneRio.Tests
             act();
             watcher.Join();
             return texts.Count == 0 ? null : string.Join("|", texts);
-        }
-
-        // Waits up to ten seconds for what a worker thread does last.
-        public static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++) Thread.Sleep(50);
         }
 
         // Mono never raises DataReceived: wait for the stand-in's whole answer, then call the
