@@ -941,6 +941,9 @@ namespace TalneRio
            textlibary_send.Enabled = false;
            textlibary_multisend.Enabled = false;
 
+           // The reply parser reads pn from index 0, so pn is cleared before the library is
+           // selected to make the terminal's answers start there.
+           pn.Clear();
            textlibary_num_send(lib_num);
            Thread.Sleep(50);
 

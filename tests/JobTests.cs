@@ -430,6 +430,25 @@ namespace TalneRio.Tests
         }
 
         [Fact]
+        public void The_font_library_answers_show_after_a_handshake()
+        {
+            File.WriteAllBytes("font.bin", new byte[5000]);
+            using (frmMain f = Ui.Open())
+            {
+                Ui.OpenPort(f);
+                Ui.Click(f, "btn_handshake");
+                Ui.Receive(f);
+                Ui.Get<NumericUpDown>(f, "numericUpDown1").Value = 3;
+                Ui.Set(f, "textlibary_path", Path.GetFullPath("font.bin"));
+                int before = Ui.Logged("font library 3: 5000 bytes", 0);
+                Ui.Answer(() => Ui.Click(f, "textlibary_send"), 2);
+                Ui.Logged("font library 3: 5000 bytes", before + 1);
+                Ui.Receive(f);
+                Assert.StartsWith("** font library 3: 5000 bytes", Ui.Get<Label>(f, "textlibary_note").Text);
+            }
+        }
+
+        [Fact]
         public void The_monitor_shows_what_goes_out_and_comes_in_until_cleared()
         {
             using (frmMain f = Ui.Open())
