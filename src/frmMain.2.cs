@@ -26,9 +26,9 @@ namespace TalneRio
             // t_width, t_height and pic_amount are set in terminal_type_TextChanged. A model must
             // be selected before any drawing scales coordinates.
             terminal_type.SelectedIndex = 0;               //根据选中屏幕的型号判断
-            // Setting SelectedIndex = 0 throws ArgumentOutOfRangeException if port_switch_name has
-            // no items.
-            port_switch_name.SelectedIndex = 0;            //根据已选中的串口名称来判断
+            // With no port found the list stays empty and nothing is selected.
+            if (port_switch_name.Items.Count > 0)
+                port_switch_name.SelectedIndex = 0;            //根据已选中的串口名称来判断
             port_switch_baudrate.SelectedIndex = 7;        //根据已选中的波特率来判断
 
             serial_main.StopBits = StopBits.One;           //根据已设定好的数据位来判断
@@ -182,11 +182,20 @@ namespace TalneRio
                     serial_main.Close();
                     return;
                 }
-                serial_main.PortName = port_switch_name.Text;
-                // The baud rate text must parse as an integer, and Open throws if the port cannot
-                // be opened. Either way, the light and controls below stay unchanged.
-                serial_main.BaudRate = int.Parse(port_switch_baudrate.Text);
-                serial_main.Open();
+                // A port that cannot be opened, or a baud rate text that is no number, is shown in
+                // a message and the switch goes back to close; the light and controls stay.
+                try
+                {
+                    serial_main.PortName = port_switch_name.Text;
+                    serial_main.BaudRate = int.Parse(port_switch_baudrate.Text);
+                    serial_main.Open();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("串口打开失败\n" + ex.Message, "出错");
+                    port_switch_close.Checked = true;
+                    return;
+                }
                 port_light.BackColor = Color.Green;
                 toolStrip_port_switch.Text = "打开";
 

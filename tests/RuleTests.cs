@@ -122,6 +122,11 @@ namespace TalneRio.Tests
         {
             using (frmMain f = Ui.Open())
             {
+                // A baud rate that is no number: the port stays closed and the switch goes back.
+                Ui.Set(f, "port_switch_baudrate", "fast");
+                Assert.StartsWith("串口打开失败", Ui.Answer(() => Ui.OpenPort(f)));
+                Assert.True(Ui.Get<RadioButton>(f, "port_switch_close").Checked);
+                Ui.Set(f, "port_switch_baudrate", "115200");
                 Ui.OpenPort(f);
                 Assert.Equal("串口关闭", Ui.Answer(() => Ui.Get<RadioButton>(f, "port_switch_close").Checked = true));
                 Ui.Get<RadioButton>(f, "port_switch_close").Checked = false;
