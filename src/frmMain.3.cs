@@ -330,6 +330,8 @@ namespace TalneRio
 
        private void distance_setup_Click(object sender, EventArgs e)//行间距和列间距设定
        {
+           // An empty box sends nothing.
+           if (distance_x.Text == "" || distance_y.Text == "") return;
            byte[] buf_distance = new byte[8];
            buf_distance[0] = 0xaa;
            buf_distance[1] = 0x41;
@@ -347,7 +349,8 @@ namespace TalneRio
        private void distance_x_TextChanged(object sender, EventArgs e)
        {
            // Out-of-range values are replaced by the upper bound 127 rather than being rejected.
-           if (int.Parse(distance_x.Text) > 127 || int.Parse(distance_x.Text) < 0)
+           // An empty box is left empty while a new value is typed.
+           if (distance_x.Text != "" && (int.Parse(distance_x.Text) > 127 || int.Parse(distance_x.Text) < 0))
            {
                MessageBox.Show("设定值过大\n应为0~127", "出错");
                distance_x.Text = "127";
@@ -356,7 +359,7 @@ namespace TalneRio
 
        private void distance_y_TextChanged(object sender, EventArgs e)
        {
-           if (int.Parse(distance_y.Text) > 127 || int.Parse(distance_y.Text) < 0)
+           if (distance_y.Text != "" && (int.Parse(distance_y.Text) > 127 || int.Parse(distance_y.Text) < 0))
            {
                MessageBox.Show("设定值过大\n应为0~127", "出错");
                distance_y.Text = "127";
@@ -366,7 +369,7 @@ namespace TalneRio
        private void cursor_width_TextChanged(object sender, EventArgs e)
        {
            // Out-of-range values are replaced by 16, not by the nearest bound.
-           if (int.Parse(cursor_width.Text) > 31 || int.Parse(cursor_width.Text) < 1)
+           if (cursor_width.Text != "" && (int.Parse(cursor_width.Text) > 31 || int.Parse(cursor_width.Text) < 1))
            {
                MessageBox.Show("设定值非法\n应为1~31", "出错");
                cursor_width.Text = "16";
@@ -375,7 +378,7 @@ namespace TalneRio
 
        private void cursor_height_TextChanged(object sender, EventArgs e)
        {
-           if (int.Parse(cursor_height.Text) > 31 || int.Parse(cursor_height.Text) < 1)
+           if (cursor_height.Text != "" && (int.Parse(cursor_height.Text) > 31 || int.Parse(cursor_height.Text) < 1))
            {
                MessageBox.Show("设定值非法\n应为1~31", "出错");
                cursor_height.Text = "16";
@@ -384,6 +387,8 @@ namespace TalneRio
 
        private void cursor_setup_Click(object sender, EventArgs e)//光标控制协议
        {
+           // An empty box sends nothing.
+           if (cursor_x.Text == "" || cursor_y.Text == "" || cursor_width.Text == "" || cursor_height.Text == "") return;
            byte[] buf_cursor = new byte[13];
            buf_cursor[0] = 0xaa;
            buf_cursor[1] = 0x44;
@@ -408,7 +413,7 @@ namespace TalneRio
        private void cursor_x_TextChanged(object sender, EventArgs e)
        {
            // The bound is inclusive, so x equal to t_width is accepted.
-           if (int.Parse(cursor_x.Text) > t_width || int.Parse(cursor_x.Text) < 0)
+           if (cursor_x.Text != "" && (int.Parse(cursor_x.Text) > t_width || int.Parse(cursor_x.Text) < 0))
            {
                MessageBox.Show("设定值超出屏幕范围\n当前屏幕宽度为" + t_width, "出错");
                cursor_x.Text = "0";
@@ -417,7 +422,7 @@ namespace TalneRio
 
        private void cursor_y_TextChanged(object sender, EventArgs e)
        {
-           if (int.Parse(cursor_y.Text) > t_height || int.Parse(cursor_y.Text) < 0)
+           if (cursor_y.Text != "" && (int.Parse(cursor_y.Text) > t_height || int.Parse(cursor_y.Text) < 0))
            {
                MessageBox.Show("设定值超出屏幕范围\n当前屏幕高度为" + t_height, "出错");
                cursor_y.Text = "0";
@@ -442,7 +447,7 @@ namespace TalneRio
        private void pic_num_choose_TextChanged(object sender, EventArgs e)
        {
            // Valid picture numbers run from 0 to pic_amount - 1.
-           if (int.Parse(pic_num_choose.Text) < 0 || int.Parse(pic_num_choose.Text) >= pic_amount)
+           if (pic_num_choose.Text != "" && (int.Parse(pic_num_choose.Text) < 0 || int.Parse(pic_num_choose.Text) >= pic_amount))
            {
                MessageBox.Show("图片编号非法\n本型号终端图片编号范围为：\n0~" + Convert.ToSingle(pic_amount-1), "出错了");
                pic_num_choose.Text = "0";
@@ -479,7 +484,7 @@ namespace TalneRio
 
        private void pic_addlist_Click(object sender, EventArgs e)//添加到发图片列表，运用了listindex指针
        {
-               if (pic_path.Text != "")
+               if (pic_path.Text != "" && pic_num.Text != "")
                {
                    ListViewItem temp_item = new ListViewItem(pic_num.Text);
                    temp_item.SubItems.Add(pic_path.Text);
@@ -559,7 +564,7 @@ namespace TalneRio
 
        private void pic_num_TextChanged(object sender, EventArgs e)
        {
-           if (int.Parse(pic_num.Text) < 0)
+           if (pic_num.Text != "" && int.Parse(pic_num.Text) < 0)
            {
                pic_num.Text = "0";
            }
@@ -582,7 +587,7 @@ namespace TalneRio
 
        private void pic_save_Click(object sender, EventArgs e)//保存到指定图片编号
        {
-           pic_onsave(pic_num.Text);           
+           if (pic_num.Text != "") pic_onsave(pic_num.Text);
        }
 
        public void pic_onsave(string num)

@@ -65,6 +65,10 @@ namespace TalneRio.Tests
                 Assert.Equal("16", Ui.Get<TextBox>(f, "cursor_height").Text);
                 Assert.Equal("图片编号非法\n本型号终端图片编号范围为：\n0~254", Ui.Answer(() => Ui.Set(f, "pic_num_choose", "255")));
                 Assert.Equal("0", Ui.Get<TextBox>(f, "pic_num_choose").Text);
+                // An emptied box waits for a new value; a setting sends nothing meanwhile.
+                Assert.Null(Ui.Answer(() => Ui.Set(f, "pic_num_choose", ""), 1, 1));
+                Assert.Null(Ui.Answer(() => Ui.Set(f, "distance_x", ""), 1, 1));
+                Ui.Click(f, "distance_setup");
                 for (int i = 0; i < 6; i++) Ui.Click(f, "keyboard_z");
                 Assert.Equal("最多只能输入六个字母", Ui.Answer(() => Ui.Click(f, "keyboard_a")));
                 Assert.Equal("ZZZZZZ", Ui.Get<Label>(f, "pinyin_send").Text);
