@@ -498,6 +498,8 @@ namespace TalneRio
 
        private void pic_list_delate_Click(object sender, EventArgs e)
        {
+               // Both counters step back by the number of items removed.
+               int removed = listView1.SelectedItems.Count;
                for (int i = listView1.SelectedItems.Count - 1; i >= 0; i--)
                {
                    //先取出选中的项
@@ -505,8 +507,8 @@ namespace TalneRio
                    //再将选中要删除的项从集合中移除
                    listView1.Items.Remove(SelectItem);
                }
-               listindex--;
-               pic_num.Text = Convert.ToString(int.Parse(pic_num.Text) - 1);
+               listindex -= removed;
+               if (pic_num.Text != "") pic_num.Text = Convert.ToString(int.Parse(pic_num.Text) - removed);
        }
 
        private void pic_list_clean_Click(object sender, EventArgs e)
@@ -526,6 +528,8 @@ namespace TalneRio
 
        private void pic_list_up_Click(object sender, EventArgs e)
        {
+           // With nothing selected there is nothing to move.
+           if (listView1.SelectedItems.Count == 0) return;
            ListViewItem LVI = listView1.SelectedItems[0];
            int cur_index = listView1.SelectedIndices[0];
            if (cur_index == 0)
@@ -546,6 +550,7 @@ namespace TalneRio
 
        private void pic_list_down_Click(object sender, EventArgs e)
        {
+           if (listView1.SelectedItems.Count == 0) return;
           ListViewItem LVI = listView1.SelectedItems[0];
            int cur_index = listView1.SelectedIndices[0];
            if (cur_index == listView1.Items.Count-1)

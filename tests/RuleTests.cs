@@ -115,6 +115,15 @@ namespace TalneRio.Tests
                 Ui.Click(f, "pic_list_delate");
                 Assert.Equal("0a.bmp 1c.bmp", order());
                 Assert.Equal("2", Ui.Get<TextBox>(f, "pic_num").Text);
+                // Nothing selected: nothing moves or goes. Two selected: numbering steps back by two.
+                list.SelectedItems.Clear();
+                Ui.Click(f, "pic_list_up");
+                Ui.Click(f, "pic_list_delate");
+                Assert.Equal("2", Ui.Get<TextBox>(f, "pic_num").Text);
+                foreach (ListViewItem item in list.Items) item.Selected = true;
+                Ui.Click(f, "pic_list_delate");
+                Ui.Click(f, "pic_addlist");
+                Assert.Equal("0c.bmp", order());
                 Ui.Click(f, "pic_list_clean");
                 Assert.Empty(list.Items);
                 Assert.Equal("0", Ui.Get<TextBox>(f, "pic_num").Text);
