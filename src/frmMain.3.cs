@@ -159,9 +159,10 @@ namespace TalneRio
                 {
                     rtb_code_in.Text += "\n";
                     // A zero count byte in a reply ends handling of this buffer. Any bytes after
-                    // it in buf1 are not processed, and pn is not cleared.
+                    // it in buf1 are not processed.
                     if ((byte)pn[3]== 0x00) 
                     { 
+                        pn.Clear();
                         MessageBox.Show("拼音错误");
                         return;
                     }
@@ -194,6 +195,8 @@ namespace TalneRio
                         }
                         rtb_pn_in.Text += "\n";
                     }
+                    // The frame is handled; the next reply starts pn again.
+                    pn.Clear();
                 }
 
                 else if (do_number[i] ==0x0a)

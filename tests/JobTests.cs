@@ -399,6 +399,10 @@ namespace TalneRio.Tests
                 Assert.Equal("AA B0 01 4E 49 CC 33 C3 3C", Ui.Frame(f));
                 Ui.Receive(f);
                 Assert.Equal("NI:你 尼 泥 拟 逆 \n", Ui.Get<RichTextBox>(f, "rtb_pn_in").Text);
+                // A later answer is a frame of its own: the handshake's adds no candidates.
+                Ui.Click(f, "btn_handshake");
+                Ui.Receive(f);
+                Assert.Equal("NI:你 尼 泥 拟 逆 \n", Ui.Get<RichTextBox>(f, "rtb_pn_in").Text);
                 Ui.Click(f, "pinyin_clean");
                 Assert.Equal("", Ui.Get<RichTextBox>(f, "rtb_pn_in").Text);
             }
