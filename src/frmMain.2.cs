@@ -721,9 +721,9 @@ namespace TalneRio
                 data[4] = (byte)(dx * t_width / pic_demo.Width & 0xFF);
                 data[5] = (byte)(dy * t_height / pic_demo.Height >> 8 & 0xFF);
                 data[6] = (byte)(dy * t_height / pic_demo.Height & 0xFF);
-                // Only the low byte of d goes out, and it stays in preview pixels rather than
-                // terminal pixels. For example, r = 150 gives d = 300, which is sent as 0x2C.
-                data[7] = (byte)d;
+                // d goes out in terminal pixels, scaled like the corner's x; only its low byte
+                // fits the frame.
+                data[7] = (byte)(d * t_width / pic_demo.Width);
                 Graphics point = pic_demo.CreateGraphics();
                 // data[2] selects mode 0-3: inverse arc, arc, inverse disc, filled disc. The
                 // preview draws the inverse modes in the background colour.
@@ -774,6 +774,14 @@ namespace TalneRio
             }
             else
             {
+                // Clicks on the other diagonal swap their y values, so that the two points are the
+                // top-left and bottom-right corners, in either order.
+                if ((dx1 > dx2) != (dy1 > dy2))
+                {
+                    int dy = dy1;
+                    dy1 = dy2;
+                    dy2 = dy;
+                }
                 Graphics rect = pic_demo.CreateGraphics();
                 // x1l, x2l, y1l and y2l take bits 8-15, while x1h, x2h, y1h and y2h take bits 0-7.
                 // Each pair is sent in that order, high byte first, like the other frames.
@@ -791,9 +799,7 @@ namespace TalneRio
                 switch (shape_rectangle_display.Text)
                 {
                     case "反色矩形框":
-                        // When the second click lies right of or below the first on either axis,
-                        // the first click's corner is sent first; otherwise the second click's
-                        // corner is sent first. Corners are swapped as whole points.
+                        // The top-left corner of the two is drawn from and sent first.
                         if (dx1 > dx2 || dy1 > dy2)
                         {
                             rect.DrawRectangle(new Pen(shape_bcolor.BackColor), dx2, dy2, Math.Abs(dx1 - dx2), Math.Abs(dy1 - dy2));
@@ -931,6 +937,7 @@ namespace TalneRio
                         data[1] = 90;
                         break;
                 }
+                rect.Dispose();
 
                 data[10] = 0xCC;
                 data[11] = 0x33;
@@ -954,6 +961,14 @@ namespace TalneRio
             }
             else
             {
+                // Clicks on the other diagonal swap their y values, so that the two points are the
+                // top-left and bottom-right corners, in either order.
+                if ((dx1 > dx2) != (dy1 > dy2))
+                {
+                    int dy = dy1;
+                    dy1 = dy2;
+                    dy2 = dy;
+                }
                 Graphics rect = pic_demo.CreateGraphics();
                 byte x1l = (byte)(dx1 * t_width / pic_demo.Width >> 8 & 0xFF);
                 byte x1h = (byte)(dx1 * t_width / pic_demo.Width & 0xFF);
@@ -990,6 +1005,7 @@ namespace TalneRio
                     data[8] = y2l;
                     data[9] = y2h;
                 }
+                rect.Dispose();
                 switch (shape_move_kind.Text)
                 {
                     case "左环移":

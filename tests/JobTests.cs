@@ -231,7 +231,8 @@ namespace TalneRio.Tests
                 Ui.Get<ComboBox>(f, "shape_circle_display").SelectedIndex = 3;
                 Ui.Point(f, 350, 150);
                 Ui.Point(f, 380, 190);
-                Assert.Equal("AA 57 03 00 CD 00 5A 64 CC 33 C3 3C", Ui.Frame(f));
+                // The diameter, 100 preview pixels, goes out in terminal pixels too.
+                Assert.Equal("AA 57 03 00 CD 00 5A 44 CC 33 C3 3C", Ui.Frame(f));
             }
         }
 
@@ -256,7 +257,10 @@ namespace TalneRio.Tests
                 Ui.Get<ComboBox>(f, "shape_move_n").SelectedIndex = 2;
                 Ui.Point(f, 70, 30);
                 Ui.Point(f, 140, 60);
-                Assert.Equal("AA 61 00 30 00 1B 00 60 00 36 03 CC 33 C3 3C", Ui.Frame(f));
+                // Top-right, then bottom-left: the same area.
+                Ui.Point(f, 140, 30);
+                Ui.Point(f, 70, 60);
+                Assert.Equal(new[] { "AA 61 00 30 00 1B 00 60 00 36 03 CC 33 C3 3C", "AA 61 00 30 00 1B 00 60 00 36 03 CC 33 C3 3C" }, Ui.Frames(f));
             }
         }
 

@@ -33,7 +33,7 @@ namespace TalneRio.Tests
         }
 
         [Fact]
-        public void Rectangle_corners_go_out_as_whole_points()
+        public void Rectangle_corners_go_out_top_left_first()
         {
             using (frmMain f = Ui.Open())
             {
@@ -43,10 +43,10 @@ namespace TalneRio.Tests
                 // Second click left of and above the first: its corner goes first.
                 Ui.Point(f, 140, 60);
                 Ui.Point(f, 70, 30);
-                // Second click right of but above the first: the first click's corner goes first.
+                // Second click right of but above the first: the corners are the same.
                 Ui.Point(f, 70, 60);
                 Ui.Point(f, 140, 30);
-                Assert.Equal(new[] { "AA 69 00 30 00 1B 00 60 00 36 CC 33 C3 3C", "AA 69 00 30 00 36 00 60 00 1B CC 33 C3 3C" }, Ui.Frames(f));
+                Assert.Equal(new[] { "AA 69 00 30 00 1B 00 60 00 36 CC 33 C3 3C", "AA 69 00 30 00 1B 00 60 00 36 CC 33 C3 3C" }, Ui.Frames(f));
             }
         }
 
