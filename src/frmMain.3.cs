@@ -998,13 +998,13 @@ namespace TalneRio
                if (textlibary_big.Checked == true)
                {
                    // In big-library mode the number advances by the count of 1 MiB blocks the file
-                   // spans. A 2.5 MiB file advances by 3 and an exact 3 MiB file also by 3. Any
-                   // file under 2 MiB advances by 1.
-                   if ((fileSend_size.Length / 1048576) <= 1)
+                   // spans. A 1.5 MiB file advances by 2, a 2.5 MiB file by 3 and an exact 3 MiB
+                   // file also by 3. A file of up to 1 MiB advances by 1.
+                   if (fileSend_size.Length <= 1048576)
                    {
                        numericUpDown1.Value++;
                    }
-                   else if ((fileSend_size.Length / 1048576) > 1 && (fileSend_size.Length % 1048576) > 0)
+                   else if ((fileSend_size.Length / 1048576) >= 1 && (fileSend_size.Length % 1048576) > 0)
                    {
                        numericUpDown1.Value = numericUpDown1.Value + (int)(fileSend_size.Length / 1048576) + 1;
                    }

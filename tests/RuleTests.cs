@@ -166,6 +166,7 @@ namespace TalneRio.Tests
         {
             using (FileStream file = File.Create("big.bin")) file.SetLength(5 * 1048576 / 2);
             using (FileStream file = File.Create("three.bin")) file.SetLength(3 * 1048576);
+            using (FileStream file = File.Create("half.bin")) file.SetLength(3 * 1048576 / 2);
             using (frmMain f = Ui.Open())
             {
                 NumericUpDown number = Ui.Get<NumericUpDown>(f, "numericUpDown1");
@@ -175,10 +176,13 @@ namespace TalneRio.Tests
                 Ui.Set(f, "textlibary_path", Path.GetFullPath("three.bin"));
                 Ui.Click(f, "textlibary_addlist");
                 Assert.Equal(6, number.Value);
+                Ui.Set(f, "textlibary_path", Path.GetFullPath("half.bin"));
+                Ui.Click(f, "textlibary_addlist");
+                Assert.Equal(8, number.Value);
                 Ui.Get<RadioButton>(f, "textlibary_little").Checked = true;
                 Ui.Click(f, "textlibary_addlist");
-                Assert.Equal(7, number.Value);
-                Assert.Equal(new[] { "0", "3", "6" }, Ui.Get<ListView>(f, "listView2").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(9, number.Value);
+                Assert.Equal(new[] { "0", "3", "6", "8" }, Ui.Get<ListView>(f, "listView2").Items.Cast<ListViewItem>().Select(i => i.Text));
             }
         }
     }
