@@ -36,7 +36,7 @@ namespace TalneRio
             long memory1, memory2;//计时
             int m, n;//循环指针
             byte th, tl, bth, btl;//地址高低位，来源高低位
-            byte[] sendendimg;
+            byte[] sendendimg = null;
             byte bth2, btl2, bth3;
             DateTime d = System.DateTime.Now;
             memory1 = d.Ticks;
@@ -44,7 +44,9 @@ namespace TalneRio
             {
                 for (n = 0; n < bmpSave.Width; n++)//Width
                 {
-                    if (j <= (n + m * bmpSave.Width) / 120)//n+m*Width
+                    // Whole packets while any remain; the pixels after them go in one last,
+                    // shorter packet.
+                    if (j < bmpSave.Height * bmpSave.Width / 120)//n+m*Width
                     {
                         if ((n + m * bmpSave.Width) % 120  == 0 || (n == 0 && m == 0))
                         {
@@ -91,9 +93,9 @@ namespace TalneRio
                     {
                         // A packet sized for the remaining pixels: 2 bytes per pixel plus 5 header
                         // bytes and 4 trailer bytes.
-                        sendendimg = new byte[2 * (bmpSave.Height * bmpSave.Width - (j) * 120)+9 ];
-                        if ((n + m * bmpSave.Width) % (bmpSave.Height * bmpSave.Width - j * 120)  == 0)
+                        if ((n + m * bmpSave.Width) % 120  == 0)
                         {
+                            sendendimg = new byte[2 * (bmpSave.Height * bmpSave.Width - (j) * 120)+9 ];
                             sendendimg[0] = 0xaa;
                             sendendimg[1] = 0x72;
                             bth2 = (byte)(a >> 16);
@@ -110,10 +112,10 @@ namespace TalneRio
                         B = (byte)((B0) & 0xf8);
                         bth = (byte)(R + (G >> 5));
                         btl = (byte)((G << 3) + (B >> 3));
-                        sendendimg[(n + m * bmpSave.Width) % ((bmpSave.Height * bmpSave.Width - j * 120) ) * 2 + 5] = bth;
-                        sendendimg[(n + m * bmpSave.Width) % ((bmpSave.Height * bmpSave.Width - j * 120) ) * 2 + 6] = btl;
+                        sendendimg[(n + m * bmpSave.Width) % 120  * 2 + 5] = bth;
+                        sendendimg[(n + m * bmpSave.Width) % 120  * 2 + 6] = btl;
                         a++;
-                        if (n == bmpSave.Width && m == bmpSave.Height)
+                        if (n == bmpSave.Width - 1 && m == bmpSave.Height - 1)
                         {
                             sendendimg[sendendimg.Length - 4] = 0xcc;
                             sendendimg[sendendimg.Length - 3] = 0x33;
