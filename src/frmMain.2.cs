@@ -1090,10 +1090,8 @@ namespace TalneRio
         //打开图片
         private void pic_choose_Click(object sender, EventArgs e)
         {
-            open_pic.ShowDialog();
-            // A cancelled dialog keeps FileName from the previous choice, so that file is loaded
-            // again. The check only skips when nothing has been chosen yet.
-            if (open_pic.FileName != "")
+            // A cancelled dialog leaves the path box and the picture as they are.
+            if (open_pic.ShowDialog() == DialogResult.OK && open_pic.FileName != "")
             {
                 pic_path.Text = open_pic.FileName;
                 picture_show(open_pic.FileName);

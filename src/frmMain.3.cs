@@ -913,9 +913,8 @@ namespace TalneRio
 
        private void textlibary_choose_Click(object sender, EventArgs e)
        {
-           open_textlibary.ShowDialog();
            // A cancelled dialog leaves the path box unchanged.
-           if (open_textlibary.FileName != "")
+           if (open_textlibary.ShowDialog() == DialogResult.OK && open_textlibary.FileName != "")
                textlibary_path.Text = open_textlibary.FileName;
        }
        private void textlibary_send_Click(object sender, EventArgs e)//字库下载的响应
