@@ -354,6 +354,8 @@ namespace TalneRio
                 }
 
                 //更换xy坐标定义
+                // An empty coordinate box sends nothing.
+                if (text_mode1_x.Text == "" || text_mode1_y.Text == "") return;
                 int x = int.Parse(text_mode1_x.Text);
                 // x = 300 goes out as 01 2C. The >> operator binds tighter than &.
                 data[2] = (byte)(x >> 8 & 0xFF);
@@ -380,6 +382,7 @@ namespace TalneRio
                 byte[] data = new byte[array.Length + 17];
                 data[0] = 0xAA;
                 data[1] = 0x98;
+                if (text_mode2_x.Text == "" || text_mode2_y.Text == "" || text_mode2_num.Text == "") return;
                 int x = int.Parse(text_mode2_x.Text);
                 data[2] = (byte)(x >> 8 & 0xFF);
                 data[3] = (byte)(x & 0xFF);

@@ -14,6 +14,8 @@ namespace TalneRio
     {
         private void picsend()//发送图片
         {
+            // With no picture loaded there is nothing to send.
+            if (bitmap == null) return;
             // These buttons stay disabled while pixels are streaming and are re-enabled at the
             // end, so a second send or a save cannot interleave with this one.
             pic_send.Enabled = false;//发送图片时防止图片序列的发送
@@ -922,8 +924,8 @@ namespace TalneRio
            // The library number is taken before send_once runs.
            lib_num = (byte)numericUpDown1.Value;
 
-           // With no file chosen, nothing is sent.
-           if (textlibary_path.Text == "") return;
+           // With no file chosen, or none at that path, nothing is sent.
+           if (textlibary_path.Text == "" || !File.Exists(textlibary_path.Text)) return;
 
            MessageBox.Show("字库下载时间可能较长，请耐心等待。", "提示");
            send_once();
@@ -986,7 +988,7 @@ namespace TalneRio
 
        private void textlibary_addlist_Click(object sender, EventArgs e)
        {
-           if (textlibary_path.Text != "")
+           if (textlibary_path.Text != "" && File.Exists(textlibary_path.Text))
            {
                // The file is opened only to read its length and is closed at the end of this
                // block.

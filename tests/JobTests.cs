@@ -114,6 +114,10 @@ namespace TalneRio.Tests
             using (frmMain f = Ui.Open())
             {
                 Ui.OpenPort(f);
+                // An emptied coordinate box sends nothing.
+                Ui.Set(f, "text_mode1_x", "");
+                Ui.Click(f, "btn_text_send");
+                Assert.Empty(Ui.Frames(f));
                 Ui.Set(f, "text_mode1_x", "300");
                 Ui.Set(f, "text_mode1_y", "20");
                 Ui.Set(f, "txt_sendout", "Hi");
@@ -282,6 +286,8 @@ namespace TalneRio.Tests
             using (frmMain f = Ui.Open())
             {
                 Ui.OpenPort(f);
+                // No picture loaded yet: nothing to send.
+                Assert.Null(Ui.Answer(() => Ui.Click(f, "pic_send"), 1, 1));
                 Ui.Set(f, "pic_path", Ui.Picture("send.bmp", Color.Red));
                 Ui.Raise(Ui.Get<TextBox>(f, "pic_path"), "KeyDown", new KeyEventArgs(Keys.Enter));
                 int packets = Ui.Logged("249 bytes: AA 72", 0);
@@ -420,6 +426,10 @@ namespace TalneRio.Tests
             {
                 Ui.OpenPort(f);
                 Ui.Get<NumericUpDown>(f, "numericUpDown1").Value = 3;
+                // A path with no file: nothing is sent or listed.
+                Ui.Set(f, "textlibary_path", Path.GetFullPath("missing.bin"));
+                Assert.Null(Ui.Answer(() => Ui.Click(f, "textlibary_send"), 1, 1));
+                Ui.Click(f, "textlibary_addlist");
                 Ui.Set(f, "textlibary_path", Path.GetFullPath("font.bin"));
                 int before = Ui.Logged("font library 3: 5000 bytes", 0);
                 Assert.Equal("字库下载时间可能较长，请耐心等待。|字库3发送完毕", Ui.Answer(() => Ui.Click(f, "textlibary_send"), 2));
