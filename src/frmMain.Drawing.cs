@@ -66,11 +66,9 @@ namespace TalneRio
             //发送时间
             rtb_code_out.AppendText(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\n");
             //指令显示
-            int[] sendarray = new int[array.Length];
             for (int i = 0; i < array.Length; i++)
             {
-                sendarray[i] = array[i];
-                rtb_code_out.AppendText(sendarray[i].ToString("X2") + " ");
+                rtb_code_out.AppendText(array[i].ToString("X2") + " ");
                 if (i == (array.Length - 1))
                 {
                     rtb_code_out.AppendText("\n");
@@ -585,7 +583,7 @@ namespace TalneRio
                 points[i, 0] = i;
                 // Column i is taken as degrees, so one period spans 360 columns. The amplitude is
                 // 100 around mid-height, e.g. rows 36 to 236 on a 272-line terminal.
-                points[i, 1] =(int)(Math.Sin((double)points[i, 0]*3.1415926/180)*100+t_height/2);
+                points[i, 1] =(int)(Math.Sin(points[i, 0]*3.1415926/180)*100+t_height/2);
                 xdata[i * 2] = (byte)(points[i, 0] >> 8);
                 xdata[i * 2 + 1] = (byte)points[i, 0];
                 ydata[i * 2] = (byte)(points[i, 1] >> 8);

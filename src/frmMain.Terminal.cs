@@ -40,8 +40,7 @@ namespace TalneRio
             byte th, tl, bth, btl;//地址高低位，来源高低位
             byte[] sendendimg = null;
             byte bth2, btl2, bth3;
-            DateTime d = System.DateTime.Now;
-            memory1 = d.Ticks;
+            memory1 = DateTime.Now.Ticks;
             for (m = 0; m < bmpSave.Height; m++)//Height
             {
                 for (n = 0; n < bmpSave.Width; n++)//Width
@@ -131,8 +130,7 @@ namespace TalneRio
                 }
              }
 
-            DateTime d2 = System.DateTime.Now;            
-            memory2 = d2.Ticks;
+            memory2 = DateTime.Now.Ticks;
             if(memory2<memory1){memory2 = memory2 + 60;}// int溢出
             // Ticks are in 100 ns units, so dividing by 10,000,000 gives seconds. Each reading is
             // truncated before subtracting, so the result is whole seconds.
@@ -150,16 +148,14 @@ namespace TalneRio
             byte[] buf1 = new byte[n];              //声明一个新的字节数组, 以容纳串行端口的数据
                    
             serial_main.Read(buf1, 0, n);           //读串行端口的数据
-            int[] do_number = new int[buf1.Length];
             for (int i = 0; i < buf1.Length; i++)
             {
                 // pn collects reply bytes across calls until a terminator arrives. Its indices are
                 // frame positions, so it must start empty at a frame's first byte.
                 pn.Add(buf1[i]);
-                do_number[i] = (int)buf1[i];
-                if (do_number[i]==0xaa) rtb_code_in.Text += System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\n"; 
-                rtb_code_in.Text += do_number[i].ToString("X2") + " ";
-                if (do_number[i] == 0x3c)
+                if (buf1[i]==0xaa) rtb_code_in.Text += System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\n"; 
+                rtb_code_in.Text += buf1[i].ToString("X2") + " ";
+                if (buf1[i] == 0x3c)
                 {
                     rtb_code_in.Text += "\n";
                     // A zero count byte in a reply ends handling of this buffer. Any bytes after
@@ -176,14 +172,14 @@ namespace TalneRio
                     if ((byte)pn[1] == 0xB0 && (byte)pn[2] == 0x01)
                     {
                         //显示拼音
-                        int hitSmall;
+                        int candidates;
                         byte[] dd;
-                        hitSmall = (int.Parse(pn[3].ToString()));
+                        candidates = (byte)pn[3];
                         
                         //输出按键值
                         dd = new byte[2];
                         rtb_pn_in.Text += pinyin_send.Text + ":";
-                        for (int k = 0; k < hitSmall; k++)
+                        for (int k = 0; k < candidates; k++)
                         {
                             try
                             {
@@ -203,7 +199,7 @@ namespace TalneRio
                     pn.Clear();
                 }
 
-                else if (do_number[i] ==0x0a)
+                else if (buf1[i] ==0x0a)
                 {
                 //处理应答字符串
                     if ((byte)pn[0] == 0x50 && (byte)pn[1] == 0x6c)
@@ -456,7 +452,7 @@ namespace TalneRio
            // Valid picture numbers run from 0 to pic_amount - 1.
            if (pic_num_choose.Text != "" && (int.Parse(pic_num_choose.Text) < 0 || int.Parse(pic_num_choose.Text) >= pic_amount))
            {
-               MessageBox.Show("图片编号非法\n本型号终端图片编号范围为：\n0~" + Convert.ToSingle(pic_amount-1), "出错了");
+               MessageBox.Show("图片编号非法\n本型号终端图片编号范围为：\n0~" + (pic_amount-1), "出错了");
                pic_num_choose.Text = "0";
            }        
        }
@@ -537,7 +533,6 @@ namespace TalneRio
        {
            // With nothing selected there is nothing to move.
            if (listView1.SelectedItems.Count == 0) return;
-           ListViewItem LVI = listView1.SelectedItems[0];
            int cur_index = listView1.SelectedIndices[0];
            if (cur_index == 0)
            {
@@ -558,7 +553,6 @@ namespace TalneRio
        private void pic_list_down_Click(object sender, EventArgs e)
        {
            if (listView1.SelectedItems.Count == 0) return;
-          ListViewItem LVI = listView1.SelectedItems[0];
            int cur_index = listView1.SelectedIndices[0];
            if (cur_index == listView1.Items.Count-1)
            {
@@ -662,9 +656,8 @@ namespace TalneRio
        {
            if (pinyin_send.Text != "")
            {
-               char[] temp = new char[pinyin_send.Text.Length - 1];
                // This keeps every character except the last one.
-               temp = pinyin_send.Text.ToCharArray(0, pinyin_send.Text.Length - 1);
+               char[] temp = pinyin_send.Text.ToCharArray(0, pinyin_send.Text.Length - 1);
                pinyin_send.Text = "";
                for (int i = 0; i < temp.Length; i++)
                {
@@ -969,7 +962,7 @@ namespace TalneRio
            // The file goes out in blocks of 1 KiB; the last block holds what is left.
            byte[] buf_file = new byte[1024];
            int n;
-           while ((n = fileSend.Read(buf_file, 0, 1024)) > 0)
+           while ((n = fileSend.Read(buf_file, 0, buf_file.Length)) > 0)
            {
                byte[] buf_block = new byte[n];
                Array.Copy(buf_file, buf_block, n);
@@ -1009,11 +1002,11 @@ namespace TalneRio
                    }
                    else if ((fileSend_size.Length / 1048576) >= 1 && (fileSend_size.Length % 1048576) > 0)
                    {
-                       numericUpDown1.Value = numericUpDown1.Value + (int)(fileSend_size.Length / 1048576) + 1;
+                       numericUpDown1.Value = numericUpDown1.Value + fileSend_size.Length / 1048576 + 1;
                    }
                    else if ((fileSend_size.Length / 1048576) > 1 && (fileSend_size.Length % 1048576) == 0)
                    {
-                       numericUpDown1.Value = numericUpDown1.Value + (int)(fileSend_size.Length / 1048576);
+                       numericUpDown1.Value = numericUpDown1.Value + fileSend_size.Length / 1048576;
                    }
                }
                else if (textlibary_little.Checked == true)
@@ -1033,7 +1026,7 @@ namespace TalneRio
                this.textlibary_path.Text = listView2.Items[i].SubItems[1].Text;
                lib_num = (byte)numericUpDown1.Value;
                send_once();
-               Console.WriteLine((int)lib_num);
+               Console.WriteLine(lib_num);
            }
        }
 
