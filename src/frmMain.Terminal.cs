@@ -35,12 +35,11 @@ namespace TalneRio
             // The maximum is the number of whole 120-pixel packets. A 320x240 picture gives 76800
             // / 120 = 640.
             toolStrip_ProgressBar.Maximum = bmpSave.Height * bmpSave.Width/120;
-            long memory1, memory2;//计时
+            long start_ticks, end_ticks;//计时
             int m, n;//循环指针
-            byte th, tl, bth, btl;//地址高低位，来源高低位
+            byte th, tm, tl, bth, btl;//地址高中低位，来源高低位
             byte[] sendendimg = null;
-            byte bth2, btl2, bth3;
-            memory1 = DateTime.Now.Ticks;
+            start_ticks = DateTime.Now.Ticks;
             for (m = 0; m < bmpSave.Height; m++)//Height
             {
                 for (n = 0; n < bmpSave.Width; n++)//Width
@@ -56,11 +55,11 @@ namespace TalneRio
                             // The pixel offset a goes out as three bytes, high first. For example,
                             // a = 240 is sent as 00 00 F0, so a stays below 2^24.
                             th = (byte)(a >> 16);
-                            tl = (byte)((a & 0x00ff00) >> 8);
-                            btl = (byte)((a & 0x0000ff) >> 0);
+                            tm = (byte)((a & 0x00ff00) >> 8);
+                            tl = (byte)((a & 0x0000ff) >> 0);
                             sendimg[2] = th;
-                            sendimg[3] = tl;
-                            sendimg[4] = btl;
+                            sendimg[3] = tm;
+                            sendimg[4] = tl;
                         }
                         p = bmpSave.GetPixel(n, m);
                         R0 = p.R; G0 = p.G; B0 = p.B;    //取图片某个像素的颜色值
@@ -99,12 +98,12 @@ namespace TalneRio
                             sendendimg = new byte[2 * (bmpSave.Height * bmpSave.Width - (j) * 120)+9 ];
                             sendendimg[0] = 0xaa;
                             sendendimg[1] = 0x72;
-                            bth2 = (byte)(a >> 16);
-                            btl2 = (byte)((a & 0x00ff00) >> 8);
-                            bth3 = (byte)((a & 0x0000ff) >> 0);
-                            sendendimg[2] = bth2;
-                            sendendimg[3] = btl2;
-                            sendendimg[4] = bth3;
+                            th = (byte)(a >> 16);
+                            tm = (byte)((a & 0x00ff00) >> 8);
+                            tl = (byte)((a & 0x0000ff) >> 0);
+                            sendendimg[2] = th;
+                            sendendimg[3] = tm;
+                            sendendimg[4] = tl;
                         }
                         p = bmpSave.GetPixel(n,  m);
                         R0 = p.R; G0 = p.G; B0 = p.B;
@@ -130,11 +129,11 @@ namespace TalneRio
                 }
              }
 
-            memory2 = DateTime.Now.Ticks;
-            if(memory2<memory1){memory2 = memory2 + 60;}// int溢出
+            end_ticks = DateTime.Now.Ticks;
+            if(end_ticks<start_ticks){end_ticks = end_ticks + 60;}// int溢出
             // Ticks are in 100 ns units, so dividing by 10,000,000 gives seconds. Each reading is
             // truncated before subtracting, so the result is whole seconds.
-            MessageBox.Show("发送完毕\n用时" + Convert.ToString(memory2 / 10000000 - memory1 / 10000000) + "秒", "恭喜");
+            MessageBox.Show("发送完毕\n用时" + Convert.ToString(end_ticks / 10000000 - start_ticks / 10000000) + "秒", "恭喜");
             toolStrip_ProgressBar.Value = 0;
             pic_send.Enabled = true;
             pic_list_send.Enabled = true;
